@@ -109,7 +109,8 @@ namespace SimpleHash
             try
             {
                 IpcServerChannel serverChannel = new IpcServerChannel("SimpleHashServer");
-                ChannelServices.RegisterChannel(serverChannel, true);
+                //セキュリティはチャネルが対応する時だけ要求する (Monoのチャネルは非対応)
+                ChannelServices.RegisterChannel(serverChannel, (object) serverChannel is ISecurableChannel);
                 remoteObject = new IpcSharedInfo();
                 RemotingServices.Marshal(remoteObject, "SimpleHashClient", typeof(IpcSharedInfo));
             }
@@ -225,6 +226,12 @@ namespace SimpleHash
 
         private void FormMain_Shown(object sender, EventArgs e)
         {
+            //読み込み時に閉じた画面では何もしない (Monoは閉じた後にもShownを呼ぶ)
+            if (this.IsDisposed)
+            {
+                return;
+            }
+
             if (this.targetFileName == null)
             {
                 this.toolStripMenuItemAllCopy.Visible = false;
@@ -514,11 +521,11 @@ namespace SimpleHash
             }
             finally
             {
-                if (shortcut != null)
+                if (shortcut != null && System.Runtime.InteropServices.Marshal.IsComObject(shortcut))
                 {
                     System.Runtime.InteropServices.Marshal.FinalReleaseComObject(shortcut);
                 }
-                if (shell != null)
+                if (shell != null && System.Runtime.InteropServices.Marshal.IsComObject(shell))
                 {
                     System.Runtime.InteropServices.Marshal.FinalReleaseComObject(shell);
                 }
