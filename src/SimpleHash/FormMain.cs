@@ -109,7 +109,7 @@ namespace SimpleHash
             try
             {
                 IpcServerChannel serverChannel = new IpcServerChannel("SimpleHashServer");
-                //セキュリティはチャネルが対応する時だけ要求する (Monoのチャネルは非対応)
+                //セキュリティはチャネルが対応する時だけ要求する (Monoのチャネルは非対応のため実行時に確かめる)
                 ChannelServices.RegisterChannel(serverChannel, (object) serverChannel is ISecurableChannel);
                 remoteObject = new IpcSharedInfo();
                 RemotingServices.Marshal(remoteObject, "SimpleHashClient", typeof(IpcSharedInfo));

@@ -25,6 +25,7 @@ namespace SimpleHash
 
                 //既に開いている画面があれば計算を依頼して終了する
                 IpcClientChannel clientChannel = new IpcClientChannel();
+                //FormMainと同じく、セキュリティはチャネルが対応する時だけ要求する
                 ChannelServices.RegisterChannel(clientChannel, (object) clientChannel is ISecurableChannel);
                 try
                 {
@@ -41,6 +42,7 @@ namespace SimpleHash
                 {
                     //開いている画面がない
                 }
+                //Monoではクライアントとサーバのチャネルが同じ名前になるため、画面を開く前に外す
                 ChannelServices.UnregisterChannel(clientChannel);
             }
 

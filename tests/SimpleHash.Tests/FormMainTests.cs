@@ -483,13 +483,14 @@ namespace SimpleHash.Tests
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(open => !(open is FormMain)).ToArray())
             {
                 FormVersion version = dialog as FormVersion;
-                FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (version != null)
                 {
                     this.dialogs.Add(version.labelAppName.Text + "|" + version.labelVersion.Text + "|" + version.labelCopyright.Text);
                 }
                 else
                 {
+                    //Monoのメッセージボックスは本文をmsgbox_textに持つ
+                    FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     this.dialogs.Add(message != null ? (string) message.GetValue(dialog) : dialog.Text);
                 }
                 dialog.Close();
