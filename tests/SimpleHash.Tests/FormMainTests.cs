@@ -302,6 +302,7 @@ namespace SimpleHash.Tests
                     return;
                 }
                 user.Stop();
+                this.forms.Add(form);
                 this.item(form, "toolStripMenuItemSHA1").PerformClick();
                 this.item(form, "toolStripMenuItemLower").PerformClick();
                 form.Location = new Point(123, 45);
