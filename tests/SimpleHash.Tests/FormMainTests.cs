@@ -209,7 +209,7 @@ namespace SimpleHash.Tests
             Assert.AreEqual(HELLO[1] + Environment.NewLine, Clipboard.GetText());
         }
 
-        ///<summary>8. 計算しなかった形式を後から計算する</summary>
+        ///<summary>8. 設定メニューで外した形式は計算せず、後から計算する (9. の形式の切り替えも通る)</summary>
         [Test]
         public void switchedOffHashIsCalculatedOnRequest()
         {
@@ -225,19 +225,6 @@ namespace SimpleHash.Tests
             this.waitForHash(form);
 
             Assert.AreEqual(HELLO, this.rows(form));
-        }
-
-        ///<summary>9. 設定メニューで外した形式は計算しない</summary>
-        [Test]
-        public void algorithmSwitchedOffInMenuIsNotCalculated()
-        {
-            FormMain form = this.show(null);
-
-            this.item(form, "toolStripMenuItemMD5").PerformClick();
-            this.drop(this.find<DataGridView>(form, "dataGridViewHash"), this.hello);
-            this.waitForHash(form);
-
-            Assert.AreEqual(new[] { "---", HELLO[1], HELLO[2] }, this.rows(form));
         }
 
         ///<summary>9. 「送る」への登録でショートカットを作り、解除で消す</summary>
