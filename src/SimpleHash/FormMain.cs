@@ -220,8 +220,11 @@ namespace SimpleHash
                 return;
             }
 
-            //リモートオブジェクトのイベント設定
-            remoteObject.Calculate += OtherProcess_Request;
+            //リモートオブジェクトのイベント設定 (公開に失敗した時は他の起動からの依頼を受けない)
+            if (remoteObject != null)
+            {
+                remoteObject.Calculate += OtherProcess_Request;
+            }
         }
 
         private void FormMain_Shown(object sender, EventArgs e)
@@ -862,7 +865,7 @@ namespace SimpleHash
                 target.StartsWith(TYPE_PREFIX_MD5))
             {
                 //MD5
-                this.dataGridViewHash.Rows[0].Selected = true;
+                this.Invoke(new MethodInvoker(() => this.dataGridViewHash.Rows[0].Selected = true));
                 string fileMD5 = calculateMD5(fileName);
                 if (fileMD5 != null)
                 {
@@ -887,7 +890,7 @@ namespace SimpleHash
                 target.StartsWith(TYPE_PREFIX_SHA1))
             {
                 //SHA1
-                this.dataGridViewHash.Rows[1].Selected = true;
+                this.Invoke(new MethodInvoker(() => this.dataGridViewHash.Rows[1].Selected = true));
                 string fileSHA1 = calculateSHA1(fileName);
                 if (fileSHA1 != null)
                 {
@@ -912,7 +915,7 @@ namespace SimpleHash
                 target.StartsWith(TYPE_PREFIX_SHA256))
             {
                 //SHA256
-                this.dataGridViewHash.Rows[2].Selected = true;
+                this.Invoke(new MethodInvoker(() => this.dataGridViewHash.Rows[2].Selected = true));
                 string fileSHA256 = calculateSHA256(fileName);
                 if (fileSHA256 != null)
                 {

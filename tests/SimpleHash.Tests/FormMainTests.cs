@@ -48,6 +48,8 @@ namespace SimpleHash.Tests
         public void setUp()
         {
             Settings.Default.Reset();
+            //デバッガと同じく、別スレッドからのコントロール操作を例外にする
+            Control.CheckForIllegalCrossThreadCalls = true;
             this.folder = Path.Combine(Path.GetTempPath(), "SimpleHashTests-" + Guid.NewGuid());
             Directory.CreateDirectory(this.folder);
             Environment.CurrentDirectory = this.folder;
@@ -312,15 +314,15 @@ namespace SimpleHash.Tests
             Assert.AreEqual(location, new Point(Settings.Default.LastLocationX, Settings.Default.LastLocationY));
         }
 
-        ///<summary>13. 失敗を時刻付きでログに残す</summary>
+        ///<summary>13. 失敗を時刻付きでログに残す (公開に失敗した画面も開く)</summary>
         [Test]
         public void failureIsLoggedWithTime()
         {
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimpleHash.log");
             File.Delete(log);
 
-            this.forms.Add(new FormMain(null));
-            this.forms.Add(new FormMain(null));
+            this.show(null);
+            Assert.IsTrue(this.show(null).Visible);
 
             StringAssert.IsMatch(@"^\d{4}/\d\d/\d\d \d\d:\d\d:\d\d リモートオブジェクトの公開に失敗しました。", File.ReadAllText(log));
         }
