@@ -6,13 +6,13 @@ namespace SimpleHash
     public class CalculateEventArgs : EventArgs
     {
         ///<summary>対象ファイル名</summary>
-        public string TargerFileName { get; private set; }
+        public string TargetFileName { get; private set; }
 
         ///<summary>計算依頼の通知内容を作るよ</summary>
-        ///<param name="targerFileName">対象ファイル名</param>
-        public CalculateEventArgs(string targerFileName)
+        ///<param name="targetFileName">対象ファイル名</param>
+        public CalculateEventArgs(string targetFileName)
         {
-            this.TargerFileName = targerFileName;
+            this.TargetFileName = targetFileName;
         }
     }
 }

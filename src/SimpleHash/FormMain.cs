@@ -1379,7 +1379,7 @@ namespace SimpleHash
                 Settings.Default.CalculateSHA1 = this.toolStripMenuItemSHA1.Checked;
                 Settings.Default.CalculateSHA256 = this.toolStripMenuItemSHA256.Checked;
                 Settings.Default.CharactorCasingLower = this.toolStripMenuItemLower.Checked;
-                this.targetFileName = e.TargerFileName;
+                this.targetFileName = e.TargetFileName;
 
                 getSettingHash();
             }
