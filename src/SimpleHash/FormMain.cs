@@ -273,8 +273,8 @@ namespace SimpleHash
             //存在するなら終了時にクリップボードのハッシュ値をクリアする
             if (this.targetFileName != null && this.enableHash > 0)
             {
-                string compareHash = getClipboardHash();
-                if (compareHash != null)
+                string clipboardHash = getClipboardHash();
+                if (clipboardHash != null)
                 {
                     Clipboard.Clear();
                 }
@@ -544,13 +544,13 @@ namespace SimpleHash
             byte[] hashArray;
             StringBuilder builder;
             {
-                byte[] compareHashArray = Encoding.UTF8.GetBytes(inputString);
+                byte[] inputArray = Encoding.UTF8.GetBytes(inputString);
 
                 //MD5
                 dataGridViewHash.Rows[0].Selected = true;
-                MD5Cng MD5 = new MD5Cng();
-                hashArray = MD5.ComputeHash(compareHashArray);
-                MD5.Clear();
+                MD5Cng md5 = new MD5Cng();
+                hashArray = md5.ComputeHash(inputArray);
+                md5.Clear();
                 builder = new StringBuilder();
                 foreach (Byte b in hashArray)
                 {
@@ -560,9 +560,9 @@ namespace SimpleHash
 
                 //SHA1
                 dataGridViewHash.Rows[1].Selected = true;
-                SHA1Cng SHA1 = new SHA1Cng();
-                hashArray = SHA1.ComputeHash(compareHashArray);
-                SHA1.Clear();
+                SHA1Cng sha1 = new SHA1Cng();
+                hashArray = sha1.ComputeHash(inputArray);
+                sha1.Clear();
                 builder = new StringBuilder();
                 foreach (Byte b in hashArray)
                 {
@@ -572,9 +572,9 @@ namespace SimpleHash
 
                 //SHA256
                 dataGridViewHash.Rows[2].Selected = true;
-                SHA256Cng SHA256 = new SHA256Cng();
-                hashArray = SHA256.ComputeHash(compareHashArray);
-                SHA256.Clear();
+                SHA256Cng sha256 = new SHA256Cng();
+                hashArray = sha256.ComputeHash(inputArray);
+                sha256.Clear();
                 builder = new StringBuilder();
                 foreach (Byte b in hashArray)
                 {
@@ -704,8 +704,8 @@ namespace SimpleHash
             int compareProgressMaximum;
             try
             {
-                int targetFileMbyteSize = (int) (new FileInfo(compareFileName).Length/1024/1024);
-                compareProgressMaximum = targetFileMbyteSize*this.calculateTimePerMbyte/CALCULATE_CHECK_INTERVAL;
+                int compareFileMbyteSize = (int) (new FileInfo(compareFileName).Length/1024/1024);
+                compareProgressMaximum = compareFileMbyteSize*this.calculateTimePerMbyte/CALCULATE_CHECK_INTERVAL;
                 if (compareProgressMaximum < 10)
                 {
                     compareProgressMaximum = 10;
